@@ -48,6 +48,7 @@ public class GameButtons : MonoBehaviour {
 
 	public void OpenBilling ()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel ("BillingImplementationExample");
 
 	}
@@ -99,6 +100,7 @@ public void SlowMotion ()
 
 	public void OpenMultiPlayer ()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel ("CityMultiplayer");
 
 	}
@@ -115,6 +117,7 @@ public void SlowMotion ()
 
 	public void MenuGame ()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel ("Menu - Copy");
 
 	}
@@ -122,6 +125,7 @@ public void SlowMotion ()
 	public void GarageGame ()
 	{
 
+		Time.timeScale = 1;
 		Application.LoadLevel ("Garage");
 
 	}

@@ -164,8 +164,9 @@ public class Tests
         var clicks = new (Action, string)[] { (game.MenuGame, "Menu - Copy"), (game.GarageGame, "Garage"),
             (game.OpenMultiPlayer, "CityMultiplayer"), (game.OpenBilling, "BillingImplementationExample") };
         foreach ((Action click, string level) in clicks) {
+            Time.timeScale = 0.35f;
             click ();
-            Assert.Equal (level, Application.loadedLevelName);
+            Assert.Equal ((level, 1f), (Application.loadedLevelName, Time.timeScale));
         }
         Time.timeScale = 0;
         menu.Menut ();
