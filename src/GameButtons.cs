@@ -16,7 +16,7 @@ public class GameButtons : MonoBehaviour {
 	bool isOn;
 	bool isOnAbout;
 
-	bool sloMoNigga;
+	bool isOnSlowMotion;
 
 
 
@@ -62,8 +62,8 @@ public void SlowMotion ()
 	{
 
 
-		    sloMoNigga = !sloMoNigga;
-			if (sloMoNigga) {
+		    isOnSlowMotion = !isOnSlowMotion;
+			if (isOnSlowMotion) {
 				Time.timeScale = 0.35f;
 				GetComponent<Image> ().color = Color.gray;
 
