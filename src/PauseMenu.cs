@@ -20,7 +20,7 @@ public class PauseMenu : MonoBehaviour
 	public GameObject ImgArrows;
 	public GameObject ImgWheel;
 	public GameObject ImgAcc;
-	GameObject boacc;
+	GameObject buggy;
 
 	Color Imgcolor = new Color (0.6f, 0.6f, 0.6f, 1);
 
@@ -28,26 +28,26 @@ public class PauseMenu : MonoBehaviour
     void Start()
     {
 
-        // The first buggy clone found is used, checked from 1 to 5. If none exists, boacc stays
+        // The first buggy clone found is used, checked from 1 to 5. If none exists, buggy stays
         // null and the GetComponent call below throws.
         if (GameObject.Find("Buggy1(Clone)") != null)
 		{
-			boacc = GameObject.Find ("Buggy1(Clone)/Buggy");
+			buggy = GameObject.Find ("Buggy1(Clone)/Buggy");
 		} else if (GameObject.Find ("Buggy2(Clone)") != null)
         {
-			boacc = GameObject.Find ("Buggy2(Clone)/Buggy");
+			buggy = GameObject.Find ("Buggy2(Clone)/Buggy");
 		} else if (GameObject.Find ("Buggy3(Clone)") != null)
         {
-			boacc = GameObject.Find ("Buggy3(Clone)/Buggy");
+			buggy = GameObject.Find ("Buggy3(Clone)/Buggy");
 		} else if (GameObject.Find ("Buggy4(Clone)") != null)
         {
-			boacc = GameObject.Find ("Buggy4(Clone)/Buggy");
+			buggy = GameObject.Find ("Buggy4(Clone)/Buggy");
 		} else if (GameObject.Find ("Buggy5(Clone)") != null)
         {
-			boacc = GameObject.Find ("Buggy5(Clone)/Buggy");
+			buggy = GameObject.Find ("Buggy5(Clone)/Buggy");
 		}
 
-		boolacc = boacc.GetComponent<RCCCarControllerV2> ();
+		boolacc = buggy.GetComponent<RCCCarControllerV2> ();
 
 
 
