@@ -50,16 +50,14 @@ public class WeatherKeepCount : MonoBehaviour
             }
             if (Ramps == 2)
             {
-                GameObject Ramps = GameObject.Find("City/Ramps");
-                Destroy(Ramps);
+                Destroy(GameObject.Find("City/Ramps"));
             }
 
 
 
             if (Rains == 1)
             {
-                GameObject Rains = GameObject.Find("RCCDemoSceneMainCamera/Rain Storm Parent Mobile");
-                Destroy(Rains);
+                Destroy(GameObject.Find("RCCDemoSceneMainCamera/Rain Storm Parent Mobile"));
             }
                 
             if (Rains == 2)
@@ -70,8 +68,7 @@ public class WeatherKeepCount : MonoBehaviour
 
             if (AI == 1)
             {
-                GameObject AI = GameObject.Find("AI");
-                Destroy(AI);
+                Destroy(GameObject.Find("AI"));
             }
 
             if (AI == 2)
@@ -83,10 +80,8 @@ public class WeatherKeepCount : MonoBehaviour
             {
               
                 // The arrow object is removed together with the checkpoints.
-                GameObject PassPoints = GameObject.Find("PassPoints");
-                Destroy(PassPoints);
-                PassPoints = GameObject.Find("Arrrrrrow");
-                Destroy(PassPoints);
+                Destroy(GameObject.Find("PassPoints"));
+                Destroy(GameObject.Find("Arrrrrrow"));
             }
 
             if (CheckPoints == 2)
